@@ -65,27 +65,28 @@ public class GuiJobsTests
 		Assert.Equal(0, Application.loadedLevel);
 	}
 
-	private static ZSCore HeadTrackScene(out GameObject content)
+	/// <summary>
+	/// Level 10 with its bar, after a click that suspends head tracking.
+	/// </summary>
+	private static (ZSCore zs, GameObject content) HeadTrackScene()
 	{
-		GameObject lessonContent = null;
+		GameObject content = null;
 		ZSCore zs = Scene.New(10, () =>
 		{
-			lessonContent = new GameObject("Content");
+			content = new GameObject("Content");
 			GUIDisableHeadTrack bar = Scene.Add<GUIDisableHeadTrack>("Bar");
 			bar.DisableDuration = 3;
-			bar.LessonContentToDisableOnStart = lessonContent;
+			bar.LessonContentToDisableOnStart = content;
 		});
-		content = lessonContent;
 		Scene.Frame();
 		Scene.Click("zSpace without Motion Parallax");
-		return zs;
+		return (zs, content);
 	}
 
 	[Fact]
 	public void Job4_HeadTrackingIsSuspendedForDisableDuration()
 	{
-		GameObject content;
-		ZSCore zs = HeadTrackScene(out content);
+		var (zs, content) = HeadTrackScene();
 		Scene.Frame(2.9f);
 		Assert.False(zs.EnableTracking);
 		Assert.True(content.activeSelf);
@@ -100,8 +101,7 @@ public class GuiJobsTests
 	[Fact]
 	public void SecondClickRestoresHeadTrackingAndCaptionAtOnce()
 	{
-		GameObject content;
-		ZSCore zs = HeadTrackScene(out content);
+		ZSCore zs = HeadTrackScene().zs;
 		Scene.Click("Motion Parallax suspended");
 		Assert.True(zs.EnableTracking);
 		Assert.StartsWith("Why do our stereo viewpoints", Scene.Caption());
@@ -177,25 +177,26 @@ public class GuiJobsTests
 		Assert.Contains(Engine.drawn, c => c.text == "Viewer Scale = 50.5");
 	}
 
-	private static ZSCore FovScene(out GameObject subject)
+	/// <summary>
+	/// Level 22 with its bar, after a click that scales the field of view.
+	/// </summary>
+	private static (ZSCore zs, GameObject subject) FovScene()
 	{
-		GameObject viewed = null;
+		GameObject subject = null;
 		ZSCore zs = Scene.New(22, () =>
 		{
-			viewed = new GameObject("Subject");
-			Scene.Add<StylusGUIWithToggleFOV>("Bar").ViewingSubject = viewed;
+			subject = new GameObject("Subject");
+			Scene.Add<StylusGUIWithToggleFOV>("Bar").ViewingSubject = subject;
 		});
-		subject = viewed;
 		Scene.Frame();
 		Scene.Click("Scale FOV by x2");
-		return zs;
+		return (zs, subject);
 	}
 
 	[Fact]
 	public void Job9_FieldOfViewAndSubjectAreScaledForEffectDuration()
 	{
-		GameObject subject;
-		ZSCore zs = FovScene(out subject);
+		var (zs, subject) = FovScene();
 		Scene.Frame(4.9f);
 		Assert.Equal(2f, zs.FieldOfViewScale);
 		Assert.Equal(new Vector3(2f, 2f, 2f), subject.transform.localScale);
@@ -207,8 +208,7 @@ public class GuiJobsTests
 	[Fact]
 	public void SecondClickRestoresTheFieldOfViewAtOnce()
 	{
-		GameObject subject;
-		ZSCore zs = FovScene(out subject);
+		var (zs, subject) = FovScene();
 		Scene.Click("Restoring FOV");
 		Assert.Equal(1f, zs.FieldOfViewScale);
 		Assert.Equal(Vector3.one, subject.transform.localScale);

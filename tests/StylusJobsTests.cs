@@ -9,33 +9,27 @@ public class StylusJobsTests
 	private static readonly Color red = new Color(1f, 0f, 0f);
 	private static readonly Color green = new Color(0f, 1f, 0f);
 
-	private static ZSCore MoverScene(out Transform table, out Transform cup, out StylusMovesObject mover)
+	/// <summary>
+	/// A cup on a table that button 0 moves, and the stylus tip.
+	/// </summary>
+	private static (ZSCore zs, Transform table, Transform cup, StylusMovesObject mover) MoverScene()
 	{
-		Transform parent = null;
-		Transform moved = null;
-		StylusMovesObject script = null;
+		StylusMovesObject mover = null;
 		ZSCore zs = Scene.New(14, () =>
 		{
-			parent = new GameObject("Table").transform;
-			script = Scene.Add<StylusMovesObject>("Cup");
-			moved = script.transform;
-			moved.parent = parent;
-			moved.position = new Vector3(1f, 0f, 0f);
+			mover = Scene.Add<StylusMovesObject>("Cup");
+			mover.buttonRequiredForMove = 0;
+			mover.transform.parent = new GameObject("Table").transform;
+			mover.transform.position = new Vector3(1f, 0f, 0f);
 			new GameObject("StylusTip");
 		});
-		table = parent;
-		cup = moved;
-		mover = script;
-		return zs;
+		return (zs, mover.transform.parent, mover.transform, mover);
 	}
 
 	[Fact]
 	public void Job17_ObjectFollowsTheStylusTipWhileTheButtonIsDown()
 	{
-		Transform table, cup;
-		StylusMovesObject mover;
-		ZSCore zs = MoverScene(out table, out cup, out mover);
-		mover.buttonRequiredForMove = 0;
+		var (zs, table, cup, mover) = MoverScene();
 		Transform tip = GameObject.Find("StylusTip").transform;
 		Scene.Frame();
 		zs.ButtonsDown[0] = true;
@@ -53,10 +47,7 @@ public class StylusJobsTests
 	[Fact]
 	public void HoldingTheButtonDoesNotGrabAgain()
 	{
-		Transform table, cup;
-		StylusMovesObject mover;
-		ZSCore zs = MoverScene(out table, out cup, out mover);
-		mover.buttonRequiredForMove = 0;
+		var (zs, table, cup, mover) = MoverScene();
 		zs.ButtonsDown[0] = true;
 		Scene.Frame();
 		cup.parent = table;
@@ -70,10 +61,7 @@ public class StylusJobsTests
 	[InlineData(false, 0, true)]
 	public void OnlyTheOverrideLetsAnyOfButtonsZeroToTwoGrab(bool anyButton, int button, bool grabs)
 	{
-		Transform table, cup;
-		StylusMovesObject mover;
-		ZSCore zs = MoverScene(out table, out cup, out mover);
-		mover.buttonRequiredForMove = 0;
+		var (zs, table, cup, mover) = MoverScene();
 		mover.anyButtonOVERRIDE = anyButton;
 		zs.ButtonsDown[button] = true;
 		Scene.Frame();
