@@ -93,9 +93,12 @@ namespace UnityEngine
 		{
 			time += deltaTime;
 			List<MonoBehaviour> behaviours = Live<MonoBehaviour>().ToList();
-			foreach (MonoBehaviour behaviour in behaviours.Where(Running).Where(started.Add).ToList())
+			foreach (MonoBehaviour behaviour in behaviours)
 			{
-				Send(behaviour, "Start");
+				if (Running(behaviour) && started.Add(behaviour))
+				{
+					Send(behaviour, "Start");
+				}
 			}
 			Each(behaviours, "Update");
 			foreach (Coroutine coroutine in coroutines.Where(c => c.resumeTime <= time).ToList())
