@@ -56,8 +56,8 @@ public class GUIDisableHeadTrack : GUICaptionWithBackFwd
 		{
 			if (GUI.Button (new Rect (xPosPix + xWidthPix*xPosPCT_OFFSET, yPosPix + yMargin, xWidthPix*xWidthPCT, yHeightPix - (yMargin*2.0f)), "Motion Parallax suspended for " + DisableDuration.ToString("0.#") + " seconds...", buttonstyle))
 			{
-				// Restoring early does not stop the coroutine, which will still call
-				// ResetEnabledStateCaption when its wait ends.
+				// Restoring early stops the coroutine, so its wait cannot cut a later suspension short.
+				StopAllCoroutines();
 				ResetEnabledStateCaption();
 			}
 		}

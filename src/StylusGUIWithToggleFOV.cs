@@ -50,8 +50,9 @@ public class StylusGUIWithToggleFOV : GUICaptionWithBackFwd
 			}			
 		} else {
 			if (GUI.Button (new Rect (xPosPix + xWidthPix * xPosPCT_OFFSET, yPosPix + 5, xWidthPix * xWidthPCT, yHeightPix-10), "Restoring FOV settting in " + EffectDuration.ToString("0") + " seconds...", buttonstyle)) {
-					// Restores at once, but the running coroutine still sets the scale to 1 again
-					// when its wait ends.
+					// Restores at once and stops the running coroutine, so its wait cannot cut a
+					// later effect short.
+					StopAllCoroutines();
 					Toggle_FOV(1);
 			}
 		}

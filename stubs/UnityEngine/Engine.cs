@@ -43,6 +43,7 @@ namespace UnityEngine
 
 	public sealed class Coroutine
 	{
+		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal float resumeTime;
 	}
@@ -120,12 +121,17 @@ namespace UnityEngine
 			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>();
 		}
 
-		internal static Coroutine StartCoroutine(IEnumerator routine)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine coroutine = new Coroutine { routine = routine };
+			Coroutine coroutine = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(coroutine);
 			Step(coroutine);
 			return coroutine;
+		}
+
+		internal static void StopAllCoroutines(MonoBehaviour owner)
+		{
+			coroutines.RemoveAll(c => c.owner == owner);
 		}
 
 		private static void Step(Coroutine coroutine)

@@ -102,7 +102,8 @@ namespace UnityEngine
 	/// </summary>
 	public class MonoBehaviour : Behaviour
 	{
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(routine); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public void StopAllCoroutines() { Engine.StopAllCoroutines(this); }
 	}
 
 	public class Transform : Component
