@@ -19,7 +19,7 @@ public class StylusGUIWithToggleFOV : GUICaptionWithBackFwd
 	public override void Start () {
 		base.Start();
 		
-		zs = ((GameObject) GameObject.Find("ZSCore")).GetComponent<ZSCore>();
+		zs = GameObject.Find("ZSCore").GetComponent<ZSCore>();
 		
 		// Captured once, so every later scale is relative to the starting size and repeated
 		// toggles never compound.

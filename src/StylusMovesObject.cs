@@ -13,7 +13,7 @@ public class StylusMovesObject : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		zs = ((GameObject) GameObject.Find("ZSCore")).GetComponent<ZSCore>();
+		zs = GameObject.Find("ZSCore").GetComponent<ZSCore>();
 		
 		// Runs on each ZSCore update rather than Update, so grabbing uses the freshest stylus
 		// pose.
@@ -21,7 +21,7 @@ public class StylusMovesObject : MonoBehaviour {
 		
 		wasInUnpressedState = true;
 		
-		stylusTip = ((GameObject) GameObject.Find("StylusTip")).GetComponent<Transform>();
+		stylusTip = GameObject.Find("StylusTip").GetComponent<Transform>();
 		
 		// Remembered so the object returns here on release; it must have a parent at Start.
 		saveParent = transform.parent.gameObject;

@@ -10,8 +10,8 @@ public class UserHead : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		zsleft = ((GameObject) GameObject.Find("ZSLeftCamera")).GetComponent<ZSLeftCamera>();
-		zsright = ((GameObject) GameObject.Find("ZSRightCamera")).GetComponent<ZSRightCamera>();
+		zsleft = GameObject.Find("ZSLeftCamera").GetComponent<ZSLeftCamera>();
+		zsright = GameObject.Find("ZSRightCamera").GetComponent<ZSRightCamera>();
 
 		// Base position taken once with the on-head offset; Update adds the tracked head motion to
 		// it.

@@ -18,7 +18,7 @@ public class ViewingAngles : MonoBehaviour {
 		// Both ends are reset every frame, so the line follows point 0 at the reference and point
 		// 1 at the subject.
 		line1.SetPosition(0,
-			new Vector3(referencepoint.transform.position.x,referencepoint.transform.position.y,referencepoint.transform.position.z));
+			referencepoint.transform.position);
 		
 		line1.SetPosition(1,
 			subject1.transform.position);

@@ -5,7 +5,7 @@ public class ZeroParallax : MonoBehaviour {
 	private Vector3 origScale = new Vector3 ();
 	
 	void Start() {
-		zs = ((GameObject) GameObject.Find("ZSCore")).GetComponent<ZSCore>();
+		zs = GameObject.Find("ZSCore").GetComponent<ZSCore>();
 		origScale = transform.localScale;
 	}
 	
