@@ -45,11 +45,11 @@ public class StylusGUIWithToggleFOV : GUICaptionWithBackFwd
 		// A scale of exactly 1 means no effect is running, so the scale button shows; otherwise
 		// the restore button shows.
 		if (zs.FieldOfViewScale == 1) {
-			if (GUI.Button (new Rect (xPosPix + xWidthPix * xPosPCT_OFFSET, yPosPix + 5, xWidthPix * xWidthPCT, yHeightPix-10), "Scale FOV by x" + FOVScaleSetting.ToString("#"), buttonstyle)) {
+			if (GUI.Button (new Rect (xPosPix + xWidthPix * xPosPCT_OFFSET, yPosPix + yMargin, xWidthPix * xWidthPCT, yHeightPix - (yMargin*2.0f)), "Scale FOV by x" + FOVScaleSetting.ToString("#"), buttonstyle)) {
 				StartCoroutine (TemporarilyDisableFOV(EffectDuration));
 			}			
 		} else {
-			if (GUI.Button (new Rect (xPosPix + xWidthPix * xPosPCT_OFFSET, yPosPix + 5, xWidthPix * xWidthPCT, yHeightPix-10), "Restoring FOV settting in " + EffectDuration.ToString("0") + " seconds...", buttonstyle)) {
+			if (GUI.Button (new Rect (xPosPix + xWidthPix * xPosPCT_OFFSET, yPosPix + yMargin, xWidthPix * xWidthPCT, yHeightPix - (yMargin*2.0f)), "Restoring FOV settting in " + EffectDuration.ToString("0") + " seconds...", buttonstyle)) {
 					// Restores at once and stops the running coroutine, so its wait cannot cut a
 					// later effect short.
 					StopAllCoroutines();

@@ -38,11 +38,11 @@ public class StylusGUIWithToggleTexturing : GUICaptionWithBackFwd
 		
 		// The label comes from the flag, so it always offers the opposite of the current state.
 		if (!texturedON) {
-			if (GUI.Button (new Rect (xPosPix + xWidthPix * xPosPCT_OFFSET, yPosPix + 5, xWidthPix * xWidthPCT, yHeightPix-10), "Toggle texture ON", buttonstyle)) {
+			if (GUI.Button (new Rect (xPosPix + xWidthPix * xPosPCT_OFFSET, yPosPix + yMargin, xWidthPix * xWidthPCT, yHeightPix - (yMargin*2.0f)), "Toggle texture ON", buttonstyle)) {
 				Toggle_Texturing(true);
 			}			
 		} else {
-			if (GUI.Button (new Rect (xPosPix + xWidthPix * xPosPCT_OFFSET, yPosPix + 5, xWidthPix * xWidthPCT, yHeightPix-10), "Toggle texturing OFF", buttonstyle)) {
+			if (GUI.Button (new Rect (xPosPix + xWidthPix * xPosPCT_OFFSET, yPosPix + yMargin, xWidthPix * xWidthPCT, yHeightPix - (yMargin*2.0f)), "Toggle texturing OFF", buttonstyle)) {
 				Toggle_Texturing(false);
 			}
 		}
