@@ -46,7 +46,7 @@ public class StylusGUIWithToggleFOV : GUICaptionWithBackFwd
 		// the restore button shows.
 		if (zs.FieldOfViewScale == 1) {
 			if (GUI.Button (new Rect (xPosPix + xWidthPix * xPosPCT_OFFSET, yPosPix + yMargin, xWidthPix * xWidthPCT, yHeightPix - (yMargin*2.0f)), "Scale FOV by x" + FOVScaleSetting.ToString("#"), buttonstyle)) {
-				StartCoroutine (TemporarilyDisableFOV(EffectDuration));
+				StartCoroutine (TemporarilyScaleFOV(EffectDuration));
 			}			
 		} else {
 			if (GUI.Button (new Rect (xPosPix + xWidthPix * xPosPCT_OFFSET, yPosPix + yMargin, xWidthPix * xWidthPCT, yHeightPix - (yMargin*2.0f)), "Restoring FOV settting in " + EffectDuration.ToString("0") + " seconds...", buttonstyle)) {
@@ -58,7 +58,7 @@ public class StylusGUIWithToggleFOV : GUICaptionWithBackFwd
 		}
 	}
 	
-	IEnumerator TemporarilyDisableFOV(float waitTime){
+	IEnumerator TemporarilyScaleFOV(float waitTime){
 		Toggle_FOV(FOVScaleSetting);
 		yield return new WaitForSeconds(waitTime);
 		Toggle_FOV(1);
