@@ -3,12 +3,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 11 to 16, 20 and 21: frustums, zero parallax, orientation, copies, head and sight line.
+/// Frustums, zero parallax, orientation, copies, head and sight line.
 /// </summary>
-public class SpaceJobsTests
+public class SpaceTests
 {
 	[Fact]
-	public void Job11_SymmetricalFrustumHasItsNearFaceOnTheLinesThroughItsApex()
+	public void SymmetricalFrustumHasItsNearFaceOnTheLinesThroughItsApex()
 	{
 		FrustumSymmetrical frustum = null;
 		Scene.New(3, () => frustum = Scene.Add<FrustumSymmetrical>("Frustum"));
@@ -27,7 +27,7 @@ public class SpaceJobsTests
 	}
 
 	[Fact]
-	public void Job12_EyeFrustumFollowsTheViewerScaleAndMovesItsPanelToTheEye()
+	public void EyeFrustumFollowsTheViewerScaleAndMovesItsPanelToTheEye()
 	{
 		FrustumZspace frustum = null;
 		GameObject eye = null;
@@ -58,7 +58,7 @@ public class SpaceJobsTests
 	}
 
 	[Fact]
-	public void Job13_ZeroParallaxPlaneSitsAheadOfTheCameraByViewerScale()
+	public void ZeroParallaxPlaneSitsAheadOfTheCameraByViewerScale()
 	{
 		ZeroParallax plane = null;
 		ZSCore zs = Scene.New(11, () =>
@@ -77,7 +77,7 @@ public class SpaceJobsTests
 	}
 
 	[Fact]
-	public void Job14_ObjectKeepsLookingAtThePoi()
+	public void ObjectKeepsLookingAtThePoi()
 	{
 		GameObject poi = null;
 		KeepLookingAtPOI looker = null;
@@ -95,7 +95,7 @@ public class SpaceJobsTests
 	}
 
 	[Fact]
-	public void Job15_CameraFacesTheOriginThenTurnsOnlyWhenItsPoiChanges()
+	public void CameraFacesTheOriginThenTurnsOnlyWhenItsPoiChanges()
 	{
 		OrientCamera camera = null;
 		Scene.New(5, () =>
@@ -114,7 +114,7 @@ public class SpaceJobsTests
 	}
 
 	[Fact]
-	public void Job16_CopiesGoUnderTheSameParentWithinTheRangesAndMakeNoCopies()
+	public void CopiesGoUnderTheSameParentWithinTheRangesAndMakeNoCopies()
 	{
 		GameObject table = null;
 		Scene.New(13, () =>
@@ -144,7 +144,7 @@ public class SpaceJobsTests
 	}
 
 	[Fact]
-	public void Job20_HeadMovesWithTheTwoEyeCameras()
+	public void HeadMovesWithTheTwoEyeCameras()
 	{
 		GameObject left = null;
 		GameObject right = null;
@@ -167,7 +167,7 @@ public class SpaceJobsTests
 	}
 
 	[Fact]
-	public void Job21_LineRunsFromTheReferencePointToTheSubject()
+	public void LineRunsFromTheReferencePointToTheSubject()
 	{
 		ViewingAngles angles = null;
 		LineRenderer line = null;

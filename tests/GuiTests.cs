@@ -3,12 +3,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 10: the lesson captions and the GUI bars.
+/// The lesson captions and the GUI bars.
 /// </summary>
-public class GuiJobsTests
+public class GuiTests
 {
 	[Fact]
-	public void Job1_LessonsGivesCaptionsAndEscapeQuits()
+	public void LessonsGivesCaptionsAndEscapeQuits()
 	{
 		Scene.New(0, () => { });
 		Lessons lessons = (Lessons)Object.FindObjectOfType(typeof(Lessons));
@@ -24,7 +24,7 @@ public class GuiJobsTests
 	}
 
 	[Fact]
-	public void Job2_CaptionBoxSitsAtScreenFractionsNegativeFromRightAndBottom()
+	public void CaptionBoxSitsAtScreenFractionsNegativeFromRightAndBottom()
 	{
 		GUICaption box = null;
 		Scene.New(0, () => box = Scene.Add<GUICaption>("Caption"));
@@ -39,7 +39,7 @@ public class GuiJobsTests
 	}
 
 	[Fact]
-	public void Job3_LessonBarShowsTheCaptionAndLoadsTheNextLevelThenQuitsOnTheLast()
+	public void LessonBarShowsTheCaptionAndLoadsTheNextLevelThenQuitsOnTheLast()
 	{
 		Scene.New(0, () => Scene.Add<GUICaptionWithBackFwd>("LessonBar"));
 		Scene.Frame();
@@ -84,7 +84,7 @@ public class GuiJobsTests
 	}
 
 	[Fact]
-	public void Job4_HeadTrackingIsSuspendedForDisableDuration()
+	public void HeadTrackingIsSuspendedForDisableDuration()
 	{
 		var (zs, content) = HeadTrackScene();
 		Scene.Frame(2.9f);
@@ -120,7 +120,7 @@ public class GuiJobsTests
 	}
 
 	[Fact]
-	public void Job5_ScalingButtonsScaleTheObjectAndUndoEachOther()
+	public void ScalingButtonsScaleTheObjectAndUndoEachOther()
 	{
 		GameObject cup = null;
 		Scene.New(4, () =>
@@ -136,7 +136,7 @@ public class GuiJobsTests
 	}
 
 	[Fact]
-	public void Job6_FakeViewerScalingScalesOnlyTheSceneObject()
+	public void FakeViewerScalingScalesOnlyTheSceneObject()
 	{
 		GameObject scene = null;
 		ZSCore zs = Scene.New(15, () =>
@@ -153,7 +153,7 @@ public class GuiJobsTests
 	}
 
 	[Fact]
-	public void Job7_RealViewerScalingMultipliesTheViewerScale()
+	public void RealViewerScalingMultipliesTheViewerScale()
 	{
 		GUIViewerScalingReal bar = null;
 		ZSCore zs = Scene.New(15, () =>
@@ -167,7 +167,7 @@ public class GuiJobsTests
 	}
 
 	[Fact]
-	public void Job8_SliderSetsTheViewerScaleBetweenItsLimits()
+	public void SliderSetsTheViewerScaleBetweenItsLimits()
 	{
 		ZSCore zs = Scene.New(15, () => Scene.Add<StylusGUIWithSlider>("Bar"));
 		Scene.Frame();
@@ -194,7 +194,7 @@ public class GuiJobsTests
 	}
 
 	[Fact]
-	public void Job9_FieldOfViewAndSubjectAreScaledForEffectDuration()
+	public void FieldOfViewAndSubjectAreScaledForEffectDuration()
 	{
 		var (zs, subject) = FovScene();
 		Scene.Frame(4.9f);
@@ -215,7 +215,7 @@ public class GuiJobsTests
 	}
 
 	[Fact]
-	public void Job10_TexturingButtonSwapsTheRenderedPairs()
+	public void TexturingButtonSwapsTheRenderedPairs()
 	{
 		GameObject[] models = null;
 		Scene.New(21, () =>

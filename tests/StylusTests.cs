@@ -2,9 +2,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 17 to 19: the stylus moves objects, darkens what it points at and turns on mouse emulation.
+/// The stylus moves objects, darkens what it points at and turns on mouse emulation.
 /// </summary>
-public class StylusJobsTests
+public class StylusTests
 {
 	private static readonly Color red = new Color(1f, 0f, 0f);
 	private static readonly Color green = new Color(0f, 1f, 0f);
@@ -27,7 +27,7 @@ public class StylusJobsTests
 	}
 
 	[Fact]
-	public void Job17_ObjectFollowsTheStylusTipWhileTheButtonIsDown()
+	public void ObjectFollowsTheStylusTipWhileTheButtonIsDown()
 	{
 		var (zs, table, cup, mover) = MoverScene();
 		Transform tip = GameObject.Find("StylusTip").transform;
@@ -69,7 +69,7 @@ public class StylusJobsTests
 	}
 
 	[Fact]
-	public void Job18_StylusDarkensTheNearestObjectItPointsAtUntilTheRayLeaves()
+	public void StylusDarkensTheNearestObjectItPointsAtUntilTheRayLeaves()
 	{
 		StylusWithHitting stylus = null;
 		GameObject near = null;
@@ -95,7 +95,7 @@ public class StylusJobsTests
 	}
 
 	[Fact]
-	public void Job19_PointingAtAGuiObjectTurnsOnCursorAndMouseEmulation()
+	public void PointingAtAGuiObjectTurnsOnCursorAndMouseEmulation()
 	{
 		StylusWithMouseEmulation stylus = null;
 		GameObject panel = null;
